@@ -67,7 +67,7 @@ namespace DatCryptor
             }
 
             var bytes = File.ReadAllBytes(file);
-            var file_noext = Path.GetDirectoryName(file) + "\\" + Path.GetFileNameWithoutExtension(file);
+            var file_noext = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file));
 
             Form1 form;
             // The match is case-sensitive, so ".DAT" or ".TXT" falls through to the form.

@@ -63,7 +63,10 @@ public class ProgramTests
     [Fact]
     public void TxtIsEncryptedToDat()
     {
-        Start(new[] { Write("a.txt", plain) });
+        Write("a.txt", plain);
+        // A bare name, as a drop from the file's own folder gives it.
+        Environment.CurrentDirectory = dir;
+        Start(new[] { "a.txt" });
         Assert.Equal(encrypted, Read("a.dat"));
     }
 
