@@ -64,7 +64,7 @@ public class ProgramTests
     public void TxtIsEncryptedToDat()
     {
         Write("a.txt", plain);
-        // A bare name, as a drop from the file's own folder gives it.
+        // A bare name, as a start from the file's own folder gives it.
         Environment.CurrentDirectory = dir;
         Start(new[] { "a.txt" });
         Assert.Equal(encrypted, Read("a.dat"));
